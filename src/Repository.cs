@@ -9,7 +9,7 @@ namespace Sysalor.Utils.RepositoryEF
     /// <summary>
     /// Sealed; it is built only through the internal constructor, which RepositoryFactory uses.
     /// </summary>
-    public sealed class Repository<T> where T : class,new()
+    public sealed class Repository<T> : IRepository<T> where T : class,new()
     {
         private Repository() { }
         DbContext _ctx;
