@@ -7,7 +7,7 @@ namespace Sysalor.Utils.RepositoryEF
 
     /// <summary>
     /// Internal contract. Delete assumes a single int primary key, and the bool results report only
-    /// validation outcome.
+    /// validation outcome, or that Delete found no row.
     /// </summary>
     interface IRepository<T> where T : class,new()
     {

@@ -67,9 +67,10 @@ namespace Sysalor.Utils.RepositoryEF
         /// <param name="id">Valor da PK.</param>
         public bool Delete(int id)
         {
-            // Find works only for a single int key. With no match, baseRecord is null and Entry
-            // throws.
+            // Find works only for a single int key.
             T baseRecord = _ctx.Set<T>().Find(id);
+            if (baseRecord == null)
+                return false;
             _ctx.Entry<T>(baseRecord).State = System.Data.Entity.EntityState.Deleted;
             return Save();
         }

@@ -59,6 +59,7 @@ public class RepositoryTests : IDisposable
     {
         Add("Ana", "Bia");
         Assert.True(Clientes().Delete(1));
+        Assert.False(Clientes().Delete(1));
         Assert.Equal(new[] { "Bia" }, Saved().Select(c => c.Nome));
     }
 
