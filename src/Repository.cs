@@ -35,8 +35,7 @@ namespace Sysalor.Utils.RepositoryEF
             if (includes.Count() > 0)
                 foreach (string include in includes)
                     query = query.Include(include);
-            T headRecord = query.SingleOrDefault(WhereClause);
-            return headRecord;
+            return query.SingleOrDefault(WhereClause);
         }
 
         /// <summary>
