@@ -67,10 +67,10 @@ namespace Sysalor.Utils.RepositoryEF
         public bool Delete(int id)
         {
             // Find works only for a single int key.
-            T baseRecord = _ctx.Set<T>().Find(id);
-            if (baseRecord == null)
+            T record = _ctx.Set<T>().Find(id);
+            if (record == null)
                 return false;
-            _ctx.Entry<T>(baseRecord).State = System.Data.Entity.EntityState.Deleted;
+            _ctx.Entry<T>(record).State = System.Data.Entity.EntityState.Deleted;
             return Save();
         }
 
