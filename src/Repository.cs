@@ -56,7 +56,7 @@ namespace Sysalor.Utils.RepositoryEF
         public bool Update(T entity)
         {
             // Attaches the entity if it is detached and marks every scalar property for update.
-            _ctx.Entry<T>(entity).State = System.Data.Entity.EntityState.Modified;
+            _ctx.Entry<T>(entity).State = EntityState.Modified;
             return Save();
         }
 
@@ -70,7 +70,7 @@ namespace Sysalor.Utils.RepositoryEF
             T record = _ctx.Set<T>().Find(id);
             if (record == null)
                 return false;
-            _ctx.Entry<T>(record).State = System.Data.Entity.EntityState.Deleted;
+            _ctx.Entry<T>(record).State = EntityState.Deleted;
             return Save();
         }
 
