@@ -49,3 +49,4 @@ int SIbff6307869d58daf(sqlite3_stmt *s, int i) { return sqlite3_column_int(s, i)
 const char *SIe2cb515ade8c0235(sqlite3_stmt *s, int i, int *len) { return with_len((const char *)sqlite3_column_text(s, i), len); }
 int SIde347320a2d725fa(sqlite3_stmt *s, int i, int v) { return sqlite3_bind_int(s, i, v); }
 int SIa1d7e21a548b910c(sqlite3 *db) { return sqlite3_close_v2(db); }
+const char *SI9bf461db9bf83c22(sqlite3 *db, int *len) { return with_len(sqlite3_errmsg(db), len); }
